@@ -58,6 +58,7 @@ public class GameTests
 		string disc = Discs (StartGame ()) [0];
 		Assert.Contains ("分数：0分", Program.Do ("click 5 5"));
 		Assert.Contains ("分数：1分", Program.Do ("click " + disc));
+		Program.Do ("click " + disc);
 		Assert.Single (Regex.Matches (console.ToString (), "play Gun"));
 		Assert.Equal (6, Discs (Program.Do ("wait 2.5")).Length);
 		string[] discs = Discs (Program.Do ("wait 0.7"));

@@ -66,7 +66,7 @@ public class GunController : MonoBehaviour
 				Debug.DrawLine (point_Transform.position, hit.point, Color.red);
 
 				//判断射线碰撞到的物体的tag标签为Target 并且鼠标点击事件被激活
-				if (hit.collider.tag == "Target" && Input.GetMouseButtonDown (0)) {
+				if (hit.collider.tag == "Target" && Input.GetMouseButtonDown (0) && hit.collider.GetComponent<Rigidbody> () == null) {
 
 					//炮鸣音效
 					m_AudioSource.Play ();

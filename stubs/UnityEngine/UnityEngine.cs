@@ -49,8 +49,8 @@ public struct Quaternion
 
 public struct Color
 {
-	public float r, g, b, a;
-	public static Color red = new Color { r = 1, a = 1 };
+	public float r;
+	public static Color red = new Color { r = 1 };
 }
 
 public struct Ray
@@ -262,7 +262,6 @@ public class GUIText : Component
 	public string text;
 	public Color color;
 
-	//每个字 16×16 像素
 	internal bool Holds (Vector3 mouse)
 	{
 		Vector3 o = gameObject.transform.position;
