@@ -89,7 +89,7 @@ public static class Random
 {
 	public static float Range (float min, float max)
 	{
-		return min + (float) System.Random.Shared.NextDouble () * (max - min);
+		return min + System.Random.Shared.NextSingle () * (max - min);
 	}
 }
 
@@ -118,9 +118,9 @@ public class Object
 		o.tag = original.tag;
 		o.transform.position = position;
 		foreach (Component c in original.components.Skip (1)) {
-			Component k = (Component) c.MemberwiseClone ();
-			k.gameObject = o;
-			o.components.Add (k);
+			Component copy = (Component) c.MemberwiseClone ();
+			copy.gameObject = o;
+			o.components.Add (copy);
 		}
 		foreach (Transform t in original.transform.Children ())
 			Instantiate (t.gameObject, t.position - original.transform.position + position, rotation).transform.parent = o.transform;
